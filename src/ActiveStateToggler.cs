@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class ActiveStateToggler : MonoBehaviour
+{
+    public ActiveStateToggler()
+    {
+    }
+    public void ToggleActive()
+    {
+        // Flips activeSelf, so an inactive parent still keeps this object hidden.
+        this.gameObject.SetActive(!this.gameObject.activeSelf);
+    }
+}

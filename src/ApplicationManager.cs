@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class ApplicationManager : MonoBehaviour
+{
+
+    public ApplicationManager()
+    {
+    }
+
+    public void Quit()
+    {
+        // Application.Quit has no effect in the Unity editor.
+        Application.Quit();
+    }
+}
