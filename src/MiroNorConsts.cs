@@ -48,6 +48,12 @@ public static class MiroNorConsts {
 		EXTREME = 4
 	};
 
+	public enum BALLERTYPE
+	{
+		SPIN = 0,
+		FAST = 1
+	};
+
 	public enum TEAMS
 	{
 		AUS = 0,
