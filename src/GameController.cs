@@ -170,7 +170,7 @@ public class GameController : MonoBehaviour {
                     
                     // Bands are tested in order, and only the first one that matches awards
                     // points.
-                    if(GlobalData.TournamentMatchIndex<=(GlobalData.TotalMatchesInTournament-3))
+                    if(GlobalData.TournamentMatchIndex<=(GlobalData.TotalMatchesInTournament-5))
                     {
                         GlobalData.SendAnalytics = true;
                         if (GlobalData.MacthWin == true)
@@ -184,7 +184,7 @@ public class GameController : MonoBehaviour {
                             GlobalData.AnalyticsString = "PoolMatch LowDiff Loss";
                         }
                     }
-                    else if (GlobalData.TournamentMatchIndex <= (GlobalData.TotalMatchesInTournament - 5))
+                    else if (GlobalData.TournamentMatchIndex <= (GlobalData.TotalMatchesInTournament - 3))
                     {
                         GlobalData.SendAnalytics = true;
                         if (GlobalData.MacthWin == true)

@@ -50,7 +50,8 @@ public class TorunamentLogic : MonoBehaviour {
 			GlobalData.MatchDiffcultyLevel[i] = 1;
 		}
 		// The final three draw only team indexes 0-6, because Random.Range excludes its integer
-		// maximum.
+		// maximum. They differ among themselves, but may repeat a pool opponent.
+		MatchHistoryIndex = 0;
 		GlobalData.TournamentMatches[TotalMatches-3] = (int)GetUniqueOpponent(enSelectedTeamName, 0,7);
 		GlobalData.MatchDiffcultyLevel[TotalMatches-3] = 2;
 		GlobalData.TournamentMatches[TotalMatches-2] = (int)GetUniqueOpponent(enSelectedTeamName, 0,7);

@@ -127,6 +127,27 @@ public class MatchTests
 	}
 
 	[Theory]
+	[InlineData(1, 100, 25, "PoolMatch LowDiff")]
+	[InlineData(2, 200, 50, "PoolMatch HighDiff")]
+	[InlineData(4, 500, 125, "QuarterFinal")]
+	[InlineData(5, 800, 200, "SemiFinal")]
+	[InlineData(6, 1000, 250, "Final")]
+	public void FinishedMatchScoresItsStageAndAWonFinalSavesATournamentWin(int match, int win, int loss, string stage)
+	{
+		foreach (bool lWon in new[] { true, false })
+		{
+			Play.Match();
+			vReach(match, 2);
+			GlobalData.MacthWin = lWon;
+			GlobalData.GamePaused = true;
+			Engine.Run(1.1f);
+			Assert.Equal(lWon ? win : loss, GlobalData.PlayerScore);
+			Assert.Equal(1, Play.Count("Flurry event: " + stage + (lWon ? " Win" : " Loss")));
+			Assert.Equal(lWon && match == 6 ? 1 : 0, PlayerPrefs.GetInt(GlobalData.TourWinKey));
+		}
+	}
+
+	[Theory]
 	[InlineData(3, 2, "Qualify For Quarter Final", "QualifyYes QualifyQuarterFinal QualifyFor", true)]
 	[InlineData(3, 1, "Disqualify For Quarter Final", "QualifyNo QualifyQuarterFinal QualifyFor", false)]
 	[InlineData(4, 2, "Disqualify For Semi Final", "QualifyNo QualifySemiFinal QualifyFor", false)]

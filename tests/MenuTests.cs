@@ -113,6 +113,26 @@ public class MenuTests
 	}
 
 	[Fact]
+	public void EveryTeamDrawsAWholeTournamentEveryTime()
+	{
+		Play.Menu();
+		string[] lHandlers = { "Australia", "India", "Pakistan", "SriLanka", "SouthAfrica", "England", "NewzLand", "WestIndies", "Bangladesh", "Zimbabve", "Afghan", "Netherland", "UAE_", "Irland" };
+		var lDraws = System.Threading.Tasks.Task.Run(() =>
+		{
+			for (int i = 0; i < 100; i++)
+			{
+				for (int lTeam = 0; lTeam < lHandlers.Length; lTeam++)
+				{
+					Engine.Call("Menu", "vSelect" + lHandlers[lTeam] + "Team");
+					Assert.Equal((MiroNorConsts.TEAMS)lTeam, GlobalData.CurrentSelectedTeam);
+					Play.AssertSchedule((MiroNorConsts.TEAMS)lTeam);
+				}
+			}
+		});
+		Assert.True(lDraws.Wait(20000));
+	}
+
+	[Fact]
 	public void ResumeNextMatchAndRestartLoadTheMatchOfTheTournament()
 	{
 		Play.Match();
