@@ -168,6 +168,8 @@ public class BallMovement : MonoBehaviour {
 	/// </summary>
 	public void PlayShot(string TempShotType,float BallSpeed,bool loftyShort)
 	{
+		MatchCameraObject.SetActive(false);
+		AnimCameraObject.SetActive(true);
 		ShowAnimation = true;
 		GlobalData.AnimationActive = true; 
 		Speed = BallSpeed; 

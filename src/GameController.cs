@@ -261,6 +261,19 @@ public class GameController : MonoBehaviour {
         }
         RefTimeforGamePause = Time.time;
 
+        // A press plays a shot only on a ball in flight with no shot yet; the flags are cleared
+        // either way.
+        if (UI.LeftButtonPressed == true || UI.RightButtonPressed == true || UI.UPButtonPressed == true)
+        {
+            if (GlobalData.BowlingActive == true && GlobalData.shotPlayed == false)
+            {
+                vPlayShot(UI.LeftButtonPressed == true ? "Off" : (UI.RightButtonPressed == true ? "Leg" : "St"));
+            }
+            UI.LeftButtonPressed = false;
+            UI.RightButtonPressed = false;
+            UI.UPButtonPressed = false;
+        }
+
         // The outcome is decided at least 2 s after the delivery starts, and only once bowling and
         // animation have finished. BallDelivered is cleared first, so DecideGameOutcome runs once
         // per delivery.
@@ -291,6 +304,7 @@ public class GameController : MonoBehaviour {
                             TimingBarScript.vChangeBarValue(0);
                             PlacementBarScript.vChangeBarValue(0);
                             GlobalData.startBowling=true;
+                            GlobalData.shotPlayed = false;
                             // The guard caps BallIndex at 7. At 6 it becomes 7, then stays there.
                             if(GlobalData.BallIndex<=6)
                             {
@@ -336,7 +350,38 @@ public class GameController : MonoBehaviour {
     }
     void vDisableAllTeams()
     {
-        
+        foreach (GameObject[] Teams in new GameObject[][] { Group1Team, Group2Team, TeamBatsman, TeamBowler })
+        {
+            foreach (GameObject Team in Teams)
+            {
+                Team.SetActive(false);
+            }
+        }
+    }
+
+    /// <summary>
+    /// The nearer the ball to the batsman, the more runs: under 0.5 a six, then a four, three, two
+    /// and one up to 1.8. A press from farther is too early and plays nothing.
+    /// </summary>
+    void vPlayShot(string Side)
+    {
+        float Dist = DistBatsmanBall().magnitude;
+        int Runs;
+        string RunsWord;
+        if (Dist < 0.5f) { Runs = 6; RunsWord = "Six"; }
+        else if (Dist < 0.8f) { Runs = 4; RunsWord = "Four"; }
+        else if (Dist < 1.1f) { Runs = 3; RunsWord = "Three"; }
+        else if (Dist < 1.4f) { Runs = 2; RunsWord = "Two"; }
+        else if (Dist < 1.8f) { Runs = 1; RunsWord = "One"; }
+        else { return; }
+
+        GlobalData.shotPlayed = true;
+        GlobalData.ScoreArray[GlobalData.BallIndex - 1] = Runs;
+        GlobalData.CurrentScore += Runs;
+        TimingBarScript.vChangeBarValue(1 - Dist / 1.8f);
+        PlacementBarScript.vChangeBarValue(Side == "Off" ? 0f : (Side == "St" ? 0.5f : 1f));
+        AnimatedBall.transform.position = MiroNorConsts.BallInitPos;
+        AnimatedBall.GetComponent<BallMovement>().PlayShot(Side + RunsWord, 1.5f, Runs >= 4);
     }
 
    /// <summary>
