@@ -20,6 +20,7 @@ namespace Host
 	public static class Engine
 	{
 		public const float FrameTime = 1f / 60;
+		static long Frames;
 		static readonly Dictionary<string, Action> Scenes = new Dictionary<string, Action>();
 		internal static List<GameObject> Objects = new List<GameObject>();
 		static bool Building;
@@ -59,7 +60,7 @@ namespace Host
 		/// <summary>Start for the behaviours that have not started, then Update, then OnGUI; a load asked for loads at the end.</summary>
 		public static void Frame()
 		{
-			Time.time += FrameTime;
+			Time.time = (float)(++Frames / 60.0);
 			foreach (var lBehaviour in vLiveBehaviours().Where(b => b.Started == false))
 			{
 				if (lBehaviour.isActiveAndEnabled == true && lBehaviour.Started == false)
@@ -118,7 +119,7 @@ namespace Host
 			var lObject = Find(objectName) ?? throw new HostException("no object " + objectName);
 			foreach (var lComponent in lObject.Components)
 			{
-				var lMethod = lComponent.GetType().GetMethods().Where(m => m.Name == method && m.GetParameters().Length <= 1).OrderBy(m => m.GetParameters().Length == (argument == null ? 0 : 1) ? 0 : 1).FirstOrDefault();
+				var lMethod = lComponent.GetType().GetMethods().Where(m => m.Name == method && m.IsGenericMethod == false && m.GetParameters().Length <= 1).OrderBy(m => m.GetParameters().Length == (argument == null ? 0 : 1) ? 0 : 1).FirstOrDefault();
 				if (lMethod != null)
 				{
 					var lParameters = lMethod.GetParameters();
@@ -161,7 +162,10 @@ namespace Host
 				switch (lComponent)
 				{
 					case UnityEngine.UI.Text lText: screen.Append(" \"").Append(lText.text).Append('"'); break;
-					case Animator lAnimator: foreach (var lBool in lAnimator.Bools.Where(b => b.Value)) screen.Append(" [").Append(lBool.Key).Append(']'); foreach (string lTrigger in lAnimator.Triggers) screen.Append(" !").Append(lTrigger); break;
+					case Animator lAnimator:
+						screen.Append(string.Concat(lAnimator.Bools.Where(b => b.Value).Select(b => " [" + b.Key + "]")));
+						screen.Append(string.Concat(lAnimator.Triggers.Select(t => " !" + t)));
+						break;
 					case Light lLight when lLight.color.Equals(Color.white) == false: screen.Append(" light ").Append(lLight.color); break;
 					case Renderer lRenderer:
 						if (lRenderer.enabled == false) screen.Append(" hidden");

@@ -239,7 +239,7 @@ namespace UnityEngine
 
 		public bool activeInHierarchy { get { return mActiveSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 
-		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
+		public bool active { get { return activeInHierarchy; } }
 
 		/// <summary>Runs Awake and OnEnable at once for each behaviour that this makes active and enabled.</summary>
 		public void SetActive(bool value)

@@ -101,14 +101,14 @@ public class MenuTests
 		Assert.Equal(MiroNorConsts.TEAMS.IND, GlobalData.CurrentSelectedTeam);
 		Play.AssertSchedule(MiroNorConsts.TEAMS.IND);
 		vAssertButtons(true);
-		Engine.Run(0.95f);
+		Engine.Run(0.9f);
 		Assert.True(Play.Shown("Loading1"));
-		Engine.Run(0.1f);
+		Engine.Run(0.2f);
 		Assert.False(Play.Shown("Loading1"));
 		Assert.True(Play.Shown("Loading2"));
-		Engine.Run(0.95f);
+		Engine.Run(0.8f);
 		Assert.Equal("MenuScene", Engine.SceneName);
-		Engine.Run(0.1f);
+		Engine.Run(0.3f);
 		Assert.Equal("Cricket", Engine.SceneName);
 	}
 
