@@ -113,7 +113,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void EveryTeamDrawsAWholeTournamentEveryTime()
+	public async System.Threading.Tasks.Task EveryTeamDrawsAWholeTournamentEveryTime()
 	{
 		Play.Menu();
 		string[] lHandlers = { "Australia", "India", "Pakistan", "SriLanka", "SouthAfrica", "England", "NewzLand", "WestIndies", "Bangladesh", "Zimbabve", "Afghan", "Netherland", "UAE_", "Irland" };
@@ -129,7 +129,8 @@ public class MenuTests
 				}
 			}
 		});
-		Assert.True(lDraws.Wait(20000));
+		Assert.Same(lDraws, await System.Threading.Tasks.Task.WhenAny(lDraws, System.Threading.Tasks.Task.Delay(20000)));
+		await lDraws;
 	}
 
 	[Fact]
