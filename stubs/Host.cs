@@ -61,7 +61,7 @@ namespace Host
 		public static void Frame()
 		{
 			Time.time = (float)(++Frames / 60.0);
-			foreach (var lBehaviour in vLiveBehaviours().Where(b => b.Started == false))
+			foreach (var lBehaviour in vLiveBehaviours())
 			{
 				if (lBehaviour.isActiveAndEnabled == true && lBehaviour.Started == false)
 				{
