@@ -99,8 +99,9 @@ namespace Host
 		/// <summary>The next frame reads the key as released.</summary>
 		public static void Release(string key)
 		{
-			Input.Held.Remove(vKey(key));
-			Input.Released.Add(vKey(key));
+			var lCode = vKey(key);
+			Input.Held.Remove(lCode);
+			Input.Released.Add(lCode);
 		}
 
 		static KeyCode vKey(string key)

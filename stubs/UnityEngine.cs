@@ -64,10 +64,15 @@ namespace UnityEngine
 		/// <summary>Degrees, applied about z, then x, then y.</summary>
 		public static Quaternion Euler(float x, float y, float z)
 		{
-			return vAxis(0, (float)Math.Sin(y * Math.PI / 360), 0, y) * vAxis((float)Math.Sin(x * Math.PI / 360), 0, 0, x) * vAxis(0, 0, (float)Math.Sin(z * Math.PI / 360), z);
+			return vAxis(0, 1, 0, y) * vAxis(1, 0, 0, x) * vAxis(0, 0, 1, z);
 		}
 
-		static Quaternion vAxis(float x, float y, float z, float degrees) { return new Quaternion(x, y, z, (float)Math.Cos(degrees * Math.PI / 360)); }
+		/// <summary>A rotation of the given degrees about a unit axis.</summary>
+		static Quaternion vAxis(float x, float y, float z, float degrees)
+		{
+			float lSin = (float)Math.Sin(degrees * Math.PI / 360);
+			return new Quaternion(x * lSin, y * lSin, z * lSin, (float)Math.Cos(degrees * Math.PI / 360));
+		}
 
 		public static Quaternion operator *(Quaternion a, Quaternion b)
 		{
