@@ -230,25 +230,25 @@ public class BallMovement : MonoBehaviour {
 			bLoftyShot = true;
 			if(ShotType == "OffSix" || ShotType == "LegSix" || ShotType == "StSix")
 			{
-				FirstMidDistance = (Vector3.Distance(this.gameObject.transform.position,endPoint))* 0.4f;
-				SecondMidDistance = (Vector3.Distance(this.gameObject.transform.position,endPoint))* 0.7f;
+				FirstMidDistance = (Vector3.Distance(this.gameObject.transform.localPosition,endPoint))* 0.4f;
+				SecondMidDistance = (Vector3.Distance(this.gameObject.transform.localPosition,endPoint))* 0.7f;
 				// The six peak is random between 1 and 3; a four uses 0.6. Update reads it through
 				// GetMaxBallScaleVector.
 				GlobalData.MaxBallScaleForAnim = UnityEngine.Random.Range(1.0f,3.0f);
 				transform.localScale = MinBallScaleVector;
-				TotalDistance =  Vector3.Distance(this.gameObject.transform.position,endPoint);
+				TotalDistance =  Vector3.Distance(this.gameObject.transform.localPosition,endPoint);
 			}
 			else if(ShotType == "OffFour" || ShotType == "LegFour" || ShotType == "StFour")
 			{
-				FirstMidDistance = (Vector3.Distance(this.gameObject.transform.position,endPoint))* 0.3f;
-				SecondMidDistance = (Vector3.Distance(this.gameObject.transform.position,endPoint))* 0.5f;
-				ThirdMidDistance = (Vector3.Distance(this.gameObject.transform.position,endPoint))* 0.6f;
-				FourthMidDistance = (Vector3.Distance(this.gameObject.transform.position,endPoint))* 0.7f;
-				FifthMidDistance = (Vector3.Distance(this.gameObject.transform.position,endPoint))* 0.8f;
-				SixthMidDistance = (Vector3.Distance(this.gameObject.transform.position,endPoint))* 0.9f;
+				FirstMidDistance = (Vector3.Distance(this.gameObject.transform.localPosition,endPoint))* 0.3f;
+				SecondMidDistance = (Vector3.Distance(this.gameObject.transform.localPosition,endPoint))* 0.5f;
+				ThirdMidDistance = (Vector3.Distance(this.gameObject.transform.localPosition,endPoint))* 0.6f;
+				FourthMidDistance = (Vector3.Distance(this.gameObject.transform.localPosition,endPoint))* 0.7f;
+				FifthMidDistance = (Vector3.Distance(this.gameObject.transform.localPosition,endPoint))* 0.8f;
+				SixthMidDistance = (Vector3.Distance(this.gameObject.transform.localPosition,endPoint))* 0.9f;
 				GlobalData.MaxBallScaleForAnim = 0.6f;
 				transform.localScale = MinballScaleVect_Point8;
-				TotalDistance =  Vector3.Distance(this.gameObject.transform.position,endPoint);
+				TotalDistance =  Vector3.Distance(this.gameObject.transform.localPosition,endPoint);
 			}
 			else
 			{

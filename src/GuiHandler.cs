@@ -15,7 +15,7 @@ public class GuiHandler : MonoBehaviour {
 
 	void Start () {
 		// store the (empty) Text elements
-		sec = 0;
+		sec = Time.time;
 		texts = GetComponentsInChildren<Text>();
 
 
@@ -91,10 +91,9 @@ public class GuiHandler : MonoBehaviour {
 
 	void OnGUI() {
 
-		// Time accumulates so the texts refresh about once per second rather than on every call.
-		// The target text is never refreshed.
-		sec += Time.deltaTime;
-		if (sec >= 1f)
+		// sec holds the time of the last refresh, so the texts refresh about once per second
+		// however many times a frame OnGUI is called. The target text is never refreshed.
+		if (Time.time - sec >= 1f)
 		{
 			foreach( Text t in texts)
 			{
@@ -147,7 +146,7 @@ public class GuiHandler : MonoBehaviour {
 				
 			}
 
-			sec = 0;
+			sec = Time.time;
 		}
 	}
 
