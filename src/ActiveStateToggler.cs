@@ -2,9 +2,6 @@ using UnityEngine;
 
 public class ActiveStateToggler : MonoBehaviour
 {
-    public ActiveStateToggler()
-    {
-    }
     public void ToggleActive()
     {
         // Flips activeSelf, so an inactive parent still keeps this object hidden.

@@ -3,10 +3,6 @@ using UnityEngine;
 public class ApplicationManager : MonoBehaviour
 {
 
-    public ApplicationManager()
-    {
-    }
-
     public void Quit()
     {
         // Application.Quit has no effect in the Unity editor.

@@ -4,10 +4,6 @@ using UnityEngine.EventSystems;
 
 public class ChangeColor : MonoBehaviour, IPointerClickHandler
 {
-    public ChangeColor()
-    {
-    }
-
     void OnEnable()
     {
     }

@@ -4,9 +4,6 @@ using UnityEngine.UI;
 [RequireComponent(typeof(Text))]
 public class ShowSliderValue : MonoBehaviour
 {
-    public ShowSliderValue()
-    {
-    }
     public void UpdateLabel(float value)
     {
         Text text = GetComponent<Text>();
