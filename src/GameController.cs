@@ -105,7 +105,7 @@ public class GameController : MonoBehaviour {
             case MiroNorConsts.DIFFICULTY.EXTREME:
                 GlobalData.AnalyticsString = "Final Started";
                 MatchType[3].SetActive(true);
-                GlobalData.TargetScore = Random.Range(15, 20); ;
+                GlobalData.TargetScore = Random.Range(15, 20);
                 break;
             default:
                 break;

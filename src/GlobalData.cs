@@ -85,8 +85,7 @@ public static class GlobalData
 		TempCoordinates = LegOneRunCoordinate;
 		// Unity's float Random.Range includes both ends, so y can be exactly -13 or 13 before
 		// scaling.
-		float tempY = Random.Range(-13f,13f);
-		TempCoordinates.y = tempY;
+		TempCoordinates.y = Random.Range(-13f,13f);
 		float ScreenHeight = theCamera.orthographicSize*2.0f;
 		float ScreenWidth = theCamera.aspect * theCamera.orthographicSize*2.0f;
 		TempCoordinates.y = TempCoordinates.y*(ScreenHeight/AnimCamScaleFactor.y);
@@ -97,8 +96,7 @@ public static class GlobalData
 	public static Vector3 GetLegTwoRunLocation(Camera theCamera)
 	{
 		TempCoordinates = LegTwoRunCoordinate;
-		float tempY = Random.Range(-18f,18f);
-		TempCoordinates.y = tempY;
+		TempCoordinates.y = Random.Range(-18f,18f);
 		float ScreenHeight = theCamera.orthographicSize*2.0f;
 		float ScreenWidth = theCamera.aspect * theCamera.orthographicSize*2.0f;
 		TempCoordinates.y = TempCoordinates.y*(ScreenHeight/AnimCamScaleFactor.y);
@@ -109,8 +107,7 @@ public static class GlobalData
 	public static Vector3 GetLegThreeRunLocation(Camera theCamera)
 	{
 		TempCoordinates = LegThreeRunCoordinate;
-		float tempY = Random.Range(-22f,22f);
-		TempCoordinates.y = tempY;
+		TempCoordinates.y = Random.Range(-22f,22f);
 		float ScreenHeight = theCamera.orthographicSize*2.0f;
 		float ScreenWidth = theCamera.aspect * theCamera.orthographicSize*2.0f;
 		TempCoordinates.y = TempCoordinates.y*(ScreenHeight/AnimCamScaleFactor.y);
@@ -121,8 +118,7 @@ public static class GlobalData
 	public static Vector3 GetLegBoundaryLocation(Camera theCamera)
 	{
 		TempCoordinates = LegBoundaryCoordinate;
-		float tempY = Random.Range(-42f,19f);
-		TempCoordinates.y = tempY;
+		TempCoordinates.y = Random.Range(-42f,19f);
 		float ScreenHeight = theCamera.orthographicSize*2.0f;
 		float ScreenWidth = theCamera.aspect * theCamera.orthographicSize*2.0f;
 		TempCoordinates.y = TempCoordinates.y*(ScreenHeight/AnimCamScaleFactor.y);
@@ -137,8 +133,7 @@ public static class GlobalData
 	public static Vector3 GetStOneRunLocation(Camera theCamera)
 	{
 		TempCoordinates = StOneRunCoordinate;
-		float tempX = Random.Range(-11f,11f);
-		TempCoordinates.x = tempX;
+		TempCoordinates.x = Random.Range(-11f,11f);
 		float ScreenHeight = theCamera.orthographicSize*2.0f;
 		float ScreenWidth = theCamera.aspect * theCamera.orthographicSize*2.0f;
 		TempCoordinates.y = TempCoordinates.y*(ScreenHeight/AnimCamScaleFactor.y);
@@ -149,8 +144,7 @@ public static class GlobalData
 	public static Vector3 GetStTwoRunLocation(Camera theCamera)
 	{
 		TempCoordinates = StTwoRunCoordinate;
-		float tempX = Random.Range(-15f,15f);
-		TempCoordinates.x = tempX;
+		TempCoordinates.x = Random.Range(-15f,15f);
 		float ScreenHeight = theCamera.orthographicSize*2.0f;
 		float ScreenWidth = theCamera.aspect * theCamera.orthographicSize*2.0f;
 		TempCoordinates.y = TempCoordinates.y*(ScreenHeight/AnimCamScaleFactor.y);
@@ -161,8 +155,7 @@ public static class GlobalData
 	public static Vector3 GetStThreeRunLocation(Camera theCamera)
 	{
 		TempCoordinates = StThreeRunCoordinate;
-		float tempX = Random.Range(-16f,16f);
-		TempCoordinates.x = tempX;
+		TempCoordinates.x = Random.Range(-16f,16f);
 		float ScreenHeight = theCamera.orthographicSize*2.0f;
 		float ScreenWidth = theCamera.aspect * theCamera.orthographicSize*2.0f;
 		TempCoordinates.y = TempCoordinates.y*(ScreenHeight/AnimCamScaleFactor.y);
@@ -173,8 +166,7 @@ public static class GlobalData
 	public static Vector3 GetStBoundaryLocation(Camera theCamera)
 	{
 		TempCoordinates = StBoundaryCoordinate;
-		float tempX = Random.Range(-23f,23f);
-		TempCoordinates.x = tempX;
+		TempCoordinates.x = Random.Range(-23f,23f);
 		float ScreenHeight = theCamera.orthographicSize*2.0f;
 		float ScreenWidth = theCamera.aspect * theCamera.orthographicSize*2.0f;
 		TempCoordinates.y = TempCoordinates.y*(ScreenHeight/AnimCamScaleFactor.y);
@@ -185,8 +177,7 @@ public static class GlobalData
 	public static Vector3 GetOffOneRunLocation(Camera theCamera)
 	{
 		TempCoordinates = OffOneRunCoordinate;
-		float tempY = Random.Range(-14f,13f);
-		TempCoordinates.y = tempY;
+		TempCoordinates.y = Random.Range(-14f,13f);
 		float ScreenHeight = theCamera.orthographicSize*2.0f;
 		float ScreenWidth = theCamera.aspect * theCamera.orthographicSize*2.0f;
 		TempCoordinates.y = TempCoordinates.y*(ScreenHeight/AnimCamScaleFactor.y);
@@ -197,8 +188,7 @@ public static class GlobalData
 	public static Vector3 GetOffTwoRunLocation(Camera theCamera)
 	{
 		TempCoordinates = OffTwoRunCoordinate;
-		float tempY = Random.Range(-16f,12f);
-		TempCoordinates.y = tempY;
+		TempCoordinates.y = Random.Range(-16f,12f);
 		float ScreenHeight = theCamera.orthographicSize*2.0f;
 		float ScreenWidth = theCamera.aspect * theCamera.orthographicSize*2.0f;
 		TempCoordinates.y = TempCoordinates.y*(ScreenHeight/AnimCamScaleFactor.y);
@@ -209,8 +199,7 @@ public static class GlobalData
 	public static Vector3 GetOffThreeRunLocation(Camera theCamera)
 	{
 		TempCoordinates = OffThreeRunCoordinate;
-		float tempY = Random.Range(-22f,18f);
-		TempCoordinates.y = tempY;
+		TempCoordinates.y = Random.Range(-22f,18f);
 		float ScreenHeight = theCamera.orthographicSize*2.0f;
 		float ScreenWidth = theCamera.aspect * theCamera.orthographicSize*2.0f;
 		TempCoordinates.y = TempCoordinates.y*(ScreenHeight/AnimCamScaleFactor.y);
@@ -221,8 +210,7 @@ public static class GlobalData
 	public static Vector3 GetOffBoundaryLocation(Camera theCamera)
 	{
 		TempCoordinates = OffBoundaryCoordinate;
-		float tempY = Random.Range(-42f,19f);
-		TempCoordinates.y = tempY;
+		TempCoordinates.y = Random.Range(-42f,19f);
 		float ScreenHeight = theCamera.orthographicSize*2.0f;
 		float ScreenWidth = theCamera.aspect * theCamera.orthographicSize*2.0f;
 		TempCoordinates.y = TempCoordinates.y*(ScreenHeight/AnimCamScaleFactor.y);

@@ -16,13 +16,11 @@ public class TiltWindow : MonoBehaviour
     void Update()
     {
         Vector3 mousePos = Input.mousePosition;
-        float mouseX = Screen.width * 0.5f;
-        float mouseY = Screen.height * 0.5f;
         float halfWidth = Screen.width * 0.5f;
         float halfHeight = Screen.height * 0.5f;
         // Pointer offset from the screen centre, scaled to -1..1 on each axis.
-        float dx = Mathf.Clamp((mousePos.x - mouseX) / halfWidth, -1, 1);
-        float dy = Mathf.Clamp((mousePos.y - mouseY) / halfHeight, -1, 1);
+        float dx = Mathf.Clamp((mousePos.x - halfWidth) / halfWidth, -1, 1);
+        float dy = Mathf.Clamp((mousePos.y - halfHeight) / halfHeight, -1, 1);
         // Eases toward the pointer at rate 5. The full tilt is range degrees: 5 about y and 3
         // about x.
         mRot = Vector2.Lerp(mRot, new Vector2(dx, dy), Time.deltaTime * 5f);
