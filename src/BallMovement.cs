@@ -48,14 +48,14 @@ public class BallMovement : MonoBehaviour {
 		MinBallScaleVector_Point3 = ReduceVector3Value(MinBallScaleVector,.3f);
 	}
 
-	UnityEngine.Vector3 MaxBallScaleVector;
-	UnityEngine.Vector3 MaxBallScaleVector_Point9;
-	UnityEngine.Vector3 MinBallScaleVector;
-	UnityEngine.Vector3 MinBallScaleVector_Point1;
-	UnityEngine.Vector3 MinBallScaleVector_Point5;
-	UnityEngine.Vector3 MinBallScaleVector_Point4;
-	UnityEngine.Vector3 MinballScaleVect_Point8;
-	UnityEngine.Vector3 MinBallScaleVector_Point3;
+	Vector3 MaxBallScaleVector;
+	Vector3 MaxBallScaleVector_Point9;
+	Vector3 MinBallScaleVector;
+	Vector3 MinBallScaleVector_Point1;
+	Vector3 MinBallScaleVector_Point5;
+	Vector3 MinBallScaleVector_Point4;
+	Vector3 MinballScaleVect_Point8;
+	Vector3 MinBallScaleVector_Point3;
 	
 	/// <summary>
 	/// Moves the hit ball in local space toward endPoint, easing by deltaTime * Speed, and ends the
@@ -234,7 +234,7 @@ public class BallMovement : MonoBehaviour {
 				SecondMidDistance = (Vector3.Distance(this.gameObject.transform.localPosition,endPoint))* 0.7f;
 				// The six peak is random between 1 and 3; a four uses 0.6. Update reads it through
 				// GetMaxBallScaleVector.
-				GlobalData.MaxBallScaleForAnim = UnityEngine.Random.Range(1.0f,3.0f);
+				GlobalData.MaxBallScaleForAnim = Random.Range(1.0f,3.0f);
 				transform.localScale = MinBallScaleVector;
 				TotalDistance =  Vector3.Distance(this.gameObject.transform.localPosition,endPoint);
 			}
@@ -278,9 +278,9 @@ public class BallMovement : MonoBehaviour {
 	/// Vector3 is a struct, so the argument is unchanged. Example: (1, 1, 1) with 0.4 gives (0.4,
 	/// 0.4, 0.4).
 	/// </summary>
-	UnityEngine.Vector3 ReduceVector3Value(UnityEngine.Vector3 VectorToReduce, float factor)
+	Vector3 ReduceVector3Value(Vector3 VectorToReduce, float factor)
 	{
-		UnityEngine.Vector3 tempVector = VectorToReduce;
+		Vector3 tempVector = VectorToReduce;
 		tempVector.x *= factor; 
 		tempVector.y *= factor; 
 		tempVector.z *= factor;  
@@ -291,9 +291,9 @@ public class BallMovement : MonoBehaviour {
 	/// Built from the current MaxBallScaleForAnim on each call. Example: peak 2 and factor 0.9 give
 	/// (1.8, 1.8, 1.8).
 	/// </summary>
-	UnityEngine.Vector3 GetMaxBallScaleVector(float factor)
+	Vector3 GetMaxBallScaleVector(float factor)
 	{
-		UnityEngine.Vector3 tempVector;
+		Vector3 tempVector;
 		tempVector.x = GlobalData.MaxBallScaleForAnim;  
 		tempVector.y = GlobalData.MaxBallScaleForAnim; 
 		tempVector.z = GlobalData.MaxBallScaleForAnim; 
