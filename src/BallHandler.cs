@@ -37,7 +37,7 @@ public class BallHandler : MonoBehaviour
 				initPosition = transform.position;
 			}
 
-			if (MiroNorConsts.BallerBehaviour == 0) {
+			if (MiroNorConsts.BallerBehaviour == (int)MiroNorConsts.BALLERTYPE.SPIN) {
 				vSpinBowlInSwing ();
 			} else {
 				vFastBowlInSwing ();
