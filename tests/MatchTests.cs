@@ -3,7 +3,7 @@ using Host;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The jobs of the match scene, played as a user would.</summary>
+/// <summary>What the match scene offers, played as a user would.</summary>
 public class MatchTests
 {
 	static readonly string[] Balls = { "One", "Two", "Three", "Four", "Five", "Six" };

@@ -3,7 +3,7 @@ using Host;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The jobs of the menu scene, played as a user would.</summary>
+/// <summary>What the menu scene offers, played as a user would.</summary>
 public class MenuTests
 {
 	static readonly string[] Buttons = { "Resume", "Start", "SettingsButton" };
