@@ -9,7 +9,6 @@ public class GooglePlayServices : MonoBehaviour {
 	string mStatusText = "Ready.";
 	string LeaderboardId = "YOUR_LEADERBOARD_ID";
 	private float Reftime;
-	private static Action<bool> gi;
 	/// <summary>
 	/// Static, so every instance shares it and it outlives scene reloads; once set, Start skips
 	/// activation.
